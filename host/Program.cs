@@ -12,20 +12,15 @@ public static class Program
 	{
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 		int fps = 50;
-		Debug.output = TextWriter.Null;
 		for (int i = 0; i < args.Length; i++)
 		{
 			if (args[i] == "--fps")
 			{
 				fps = int.Parse(args[++i]);
 			}
-			else if (args[i] == "--log")
-			{
-				Debug.output = Console.Error;
-			}
 			else
 			{
-				Console.Error.WriteLine("usage: kegeln [--fps N] [--log]");
+				Console.Error.WriteLine("usage: kegeln [--fps N]");
 				return 2;
 			}
 		}
