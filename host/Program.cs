@@ -6,7 +6,7 @@ using UnityEngine;
 
 public static class Program
 {
-	private const string Help = "commands: click NAME | throw [X DX DY FRAMES] | wait SECONDS | escape | quit";
+	private const string Help = "commands: click NAME | throw [X DX DY FRAMES] | wait SECONDS | press LABEL | type TEXT | escape | quit";
 
 	public static int Main(string[] args)
 	{
@@ -44,6 +44,12 @@ public static class Program
 						break;
 					case "wait":
 						scene.Wait(float.Parse(words[1]));
+						break;
+					case "press":
+						scene.Press(words[1]);
+						break;
+					case "type":
+						scene.Type(words[1]);
 						break;
 					case "escape":
 						scene.Escape();

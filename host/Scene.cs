@@ -207,6 +207,9 @@ public class Scene
 		game.FixedUpdate();
 		Physics.Simulate(Time.deltaTime);
 		game.Update();
+		GUI.Begin();
+		game.OnGUI();
+		GUI.End();
 		MonoBehaviour.RunCoroutines();
 		Input.mouseDown = false;
 		Input.mouseUp = false;
@@ -222,6 +225,17 @@ public class Scene
 		}
 	}
 
+	private void ClickAt(Vector3 position)
+	{
+		Input.mousePosition = position;
+		Input.mouseDown = Input.mouseHeld = true;
+		Frame();
+		Input.mouseHeld = false;
+		Input.mouseUp = true;
+		Frame();
+		Frame();
+	}
+
 	// A press and release of the mouse over the object, as a player clicks it.
 	public void Click(string name)
 	{
@@ -230,12 +244,7 @@ public class Scene
 		{
 			throw new ArgumentException("nothing to click named " + name);
 		}
-		Input.mousePosition = Camera.main.WorldToScreenPoint(box.worldCenter);
-		Input.mouseDown = Input.mouseHeld = true;
-		Frame();
-		Input.mouseHeld = false;
-		Input.mouseUp = true;
-		Frame();
+		ClickAt(Camera.main.WorldToScreenPoint(box.worldCenter));
 	}
 
 	// A drag of the mouse: down at (x, y), up the screen by dy (and across by dx) over some frames, release.
@@ -250,6 +259,24 @@ public class Scene
 			Input.mouseUp = i == frames + 1;
 			Frame();
 		}
+	}
+
+	// A press and release of the mouse over a GUI control that the last OnGUI drew, found by its label or text.
+	public void Press(string label)
+	{
+		GUIControl control = GUI.controls.Find(c => c.text == label);
+		if (control == null)
+		{
+			throw new ArgumentException("no GUI control shows " + label);
+		}
+		ClickAt(new Vector3(control.rect.x + control.rect.width / 2, Screen.height - control.rect.y - control.rect.height / 2, 0));
+	}
+
+	// Keys typed while the mouse stays where it is; a backspace is written \\b.
+	public void Type(string text)
+	{
+		Input.inputString = text.Replace("\\b", "\b");
+		Frame();
 	}
 
 	public void Escape()
@@ -285,6 +312,10 @@ public class Scene
 			{
 				decorations.Add(gameObject.name);
 			}
+		}
+		foreach (GUIControl control in GUI.controls)
+		{
+			screen.AppendLine("  [" + control.kind + "] " + control.text);
 		}
 		screen.AppendLine("scorer lamps: " + string.Join(" ", lamps));
 		screen.AppendLine("decorations: " + string.Join(" ", decorations));

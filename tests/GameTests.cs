@@ -267,4 +267,65 @@ public class GameTests : IDisposable
 		scene = new Scene(50);
 		Assert.Contains(string.Join(Environment.NewLine, "True", "1", "True"), log.ToString());
 	}
+
+	[Fact]
+	public void PauseContinuesOrEndsTheGame()
+	{
+		scene = new Scene(50);
+		NewGame(1, 1, 1, false);
+		scene.Wait(1);
+		scene.Press("||");
+		Assert.Equal(new[] { "End game", "Continue", "Player1" }, new[] { Text("board_pause_line1"), Text("board_pause_line2"), Text("boardtextplayer0") });
+		scene.Throw();
+		Assert.False(game.ballinrunmode);
+		scene.Click("board_pause_line2");
+		Assert.Null(Text("board_pause_line1"));
+		scene.Throw();
+		Assert.True(game.ballinrunmode);
+		scene.Press("||");
+		scene.Click("board_pause_line1");
+		scene.Wait(1);
+		Assert.Equal("New game", Text("board_mainmenue_newgame"));
+		NewGame(1, 1, 1, false);
+		Assert.Equal(9, GameObject.FindGameObjectsWithTag("Kegel").Length);
+		PlayToResults(1);
+		Assert.Equal(14, game.playersarr[0].points);
+	}
+
+	private void Rename(string name)
+	{
+		scene.Click("boardtextplayer0");
+		scene.Type(new string('\b', 10) + name);
+		scene.Press("OK");
+		Assert.Equal(name, Text("boardtextplayer0"));
+	}
+
+	[Fact]
+	public void PlayersAreRenamedInTheModesTheResultsAndTheHighscore()
+	{
+		scene = new Scene(50);
+		scene.Click("board_mainmenue_newgame");
+		scene.Wait(1);
+		Set("rounds", 3, 1);
+		scene.Click("board_start");
+		scene.Wait(1);
+		scene.Click("boardtextplayer0");
+		scene.Click("board_start2");
+		Assert.NotEqual(2, game.gamemode);
+		scene.Press("Player1");
+		scene.Type(new string('\b', 10) + "Anna");
+		scene.Press("OK");
+		Assert.Equal("Anna", Text("boardtextplayer0"));
+		scene.Click("board_start2");
+		Assert.Equal("Anna", Text("playernametext"));
+		PlayToResults(1);
+		Rename("Bert");
+		scene.Click("result_next_gotohighscore");
+		scene.Wait(1);
+		Rename("Cleo");
+		scene = new Scene(50);
+		scene.Click("board_mainmenue_highscore");
+		scene.Wait(1);
+		Assert.Equal("Cleo", Text("boardtextplayer0"));
+	}
 }

@@ -41,4 +41,43 @@ public partial class theschript
 		balltext.active = false;
 		createnewballs(true);
 	}
+
+	public virtual void startpause()
+	{
+		menuBoard.animation.Play("boardanimation");
+		turnLights(false);
+		soundfade = 1;
+		gamemode = 0;
+		guienabled = false;
+		menuenabeld = true;
+		board_pause_headline.active = true;
+		board_pause_line1.active = true;
+		board_pause_line2.active = true;
+		showResultLines(true, false, false, false);
+	}
+
+	public virtual void OnGUI()
+	{
+		GUI.skin = skinforgui;
+		if (guienabled && GUI.Button(new Rect((float)0, (float)0, (float)(Screen.height / 7), (float)(Screen.height / 7)), "||", mStyle))
+		{
+			startpause();
+		}
+		if (playernameinedit > -1)
+		{
+			float num = (float)200 * dpival;
+			float num2 = (float)40 * dpivaly;
+			float num3 = (float)(Screen.height - playernameinputposy) - num2 / (float)2;
+			playersarrayoutput[playernameinedit].nickname = GUI.TextField(new Rect((float)playernameinputposx, num3, num, num2), playersarrayoutput[playernameinedit].nickname, myStyle);
+			if (GUI.Button(new Rect((float)playernameinputposx + num + (float)10, num3, num / (float)2, num2), language_okay, myStyle))
+			{
+				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("boardtextplayer", playernameinedit.ToString())).GetComponent(typeof(TextMesh))).text = playersarrayoutput[playernameinedit].nickname;
+				if (highscoremode)
+				{
+					writeHighScore();
+				}
+				playernameinedit = -1;
+			}
+		}
+	}
 }
