@@ -8,6 +8,8 @@ using Xunit;
 // Plays the game through the host as a player would: clicks, throws and waits.
 public class GameTests : IDisposable
 {
+	// The game reaches the highscore server through the standard proxy setting, on a free loopback port.
+	private static readonly int port = ProxyPort();
 	private readonly string prefs = Path.GetTempFileName();
 	private readonly StringWriter log = new StringWriter();
 	private Scene scene;
@@ -74,10 +76,10 @@ public class GameTests : IDisposable
 	}
 
 	// A straight throw down the middle as soon as a human has the ball.
-	private void Throw()
+	private void Throw(float x = 480)
 	{
 		Until(() => game.gamemode == 2 && (game.ballstatus == 1 || game.ballstatus == 2 || game.ballstatus == 6) && game.playersarr[game.actualplayer - 1].playermode == 0);
-		scene.Throw();
+		scene.Throw(x);
 	}
 
 	private void PlayToResults(int throws)
@@ -327,5 +329,79 @@ public class GameTests : IDisposable
 		scene.Click("board_mainmenue_highscore");
 		scene.Wait(1);
 		Assert.Equal("Cleo", Text("boardtextplayer0"));
+	}
+
+	private static int ProxyPort()
+	{
+		System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		free.Start();
+		int found = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+		free.Stop();
+		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + found);
+		return found;
+	}
+
+	private string Label()
+	{
+		return GUI.controls.Find(c => c.kind == "label").text;
+	}
+
+	private void ToUploadDialog()
+	{
+		scene.Click("result_next_gotohighscore");
+		scene.Wait(1);
+		scene.Click("result_next_highscore_internet");
+		Assert.Equal("Press Upload to send your results.", Label());
+	}
+
+	[Fact]
+	public void UploadSendsTheNamedPlayersOnceAndShowsTheirPlaces()
+	{
+		HighscoreServer server = new HighscoreServer(port);
+		try
+		{
+			scene = new Scene(50);
+			NewGame(2, 1, 1, false);
+			Throw();
+			Throw(440);
+			Until(() => Text("resultboardheadline") != null);
+			ToUploadDialog();
+			scene.Press("Player1");
+			scene.Type(new string('\b', 10) + "Anna");
+			scene.Press("Upload");
+			scene.Wait(1);
+			Assert.Equal("Done. Your places:", Label());
+			player anna = Array.Find(game.playersarr, p => p.nickname == "Anna");
+			player other = Array.Find(game.playersarr, p => p.nickname == "Player2");
+			Assert.Equal(new[] { 1, 2 }, new[] { anna.highscorepos, other.highscorepos });
+			scene.Press("Upload");
+			scene.Wait(1);
+			string place = new System.Net.Http.HttpClient().GetStringAsync("http://127.0.0.1:" + port + "/hs.php?score=0&ballsperround=1").Result;
+			Assert.Equal("3", place);
+			scene.Press("OK");
+			scene.Click("result_next_start");
+			scene.Wait(1);
+			Assert.Equal("New game", Text("board_mainmenue_newgame"));
+		}
+		finally
+		{
+			server.Stop();
+		}
+	}
+
+	[Fact]
+	public void AFailedUploadIsShownAndTheGameGoesOn()
+	{
+		scene = new Scene(50);
+		NewGame(1, 1, 1, false);
+		PlayToResults(1);
+		ToUploadDialog();
+		scene.Press("Upload");
+		scene.Wait(1);
+		Assert.Equal("The upload failed.", Label());
+		scene.Press("OK");
+		scene.Click("result_next_start");
+		scene.Wait(1);
+		Assert.Equal("New game", Text("board_mainmenue_newgame"));
 	}
 }

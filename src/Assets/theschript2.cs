@@ -4,6 +4,8 @@ using UnityEngine;
 
 public partial class theschript
 {
+	private bool highscoreuploading;
+
 	public virtual void nameinput(int k, int x, int y)
 	{
 		playernameinedit = k;
@@ -77,6 +79,48 @@ public partial class theschript
 					writeHighScore();
 				}
 				playernameinedit = -1;
+			}
+		}
+		if (allnamesinputactive)
+		{
+			float num4 = (float)(Screen.width / 2) - (float)150 * dpival;
+			float num5 = (float)40 * dpivaly;
+			float num6 = (float)120 * dpivaly;
+			string text = language_status1;
+			if (highscoreuploadederror)
+			{
+				text = language_status4;
+			}
+			else if (highscoreuploaded)
+			{
+				text = language_status3;
+			}
+			else if (highscoreuploading)
+			{
+				text = language_status2;
+			}
+			GUI.Label(new Rect(num4, (float)60 * dpivaly, (float)400 * dpival, num5), text, myStyle);
+			for (int i = 0; i < players; i++)
+			{
+				if (playersarr[i].playermode == 0)
+				{
+					playersarr[i].nickname = GUI.TextField(new Rect(num4, num6, (float)300 * dpival, num5), playersarr[i].nickname, myStyle);
+					if (playersarr[i].highscorepos > 0)
+					{
+						GUI.Label(new Rect(num4 + (float)310 * dpival, num6, (float)100 * dpival, num5), playersarr[i].highscorepos.ToString(), myStyle);
+					}
+					num6 += (float)50 * dpivaly;
+				}
+			}
+			if (GUI.Button(new Rect(num4, num6, (float)145 * dpival, num5), language_highscoreupload, myStyle))
+			{
+				highscoreuploading = true;
+				StartCoroutine(gui_upload());
+			}
+			if (GUI.Button(new Rect(num4 + (float)155 * dpival, num6, (float)145 * dpival, num5), language_okay, myStyle))
+			{
+				allnamesinputactive = false;
+				highscoreuploading = false;
 			}
 		}
 	}
