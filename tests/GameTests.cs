@@ -76,10 +76,10 @@ public class GameTests : IDisposable
 	}
 
 	// A straight throw down the middle as soon as a human has the ball.
-	private void Throw(float x = 480)
+	private void Throw(float x = 480, float dx = 0)
 	{
 		Until(() => game.gamemode == 2 && (game.ballstatus == 1 || game.ballstatus == 2 || game.ballstatus == 6) && game.playersarr[game.actualplayer - 1].playermode == 0);
-		scene.Throw(x);
+		scene.Throw(x, dx);
 	}
 
 	private void PlayToResults(int throws)
@@ -134,10 +134,12 @@ public class GameTests : IDisposable
 		scene.Throw(480, 0, 20);
 		Assert.False(game.ballinrunmode);
 		Assert.Equal(-61.67975f, game.objectInRun.transform.position.z);
-		PlayToResults(2);
+		Throw();
+		Throw(650, 45);
+		Until(() => Text("resultboardheadline") != null);
 		player human = Array.Find(game.playersarr, p => p.playermode == 0);
 		player computer = Array.Find(game.playersarr, p => p.playermode == 1);
-		Assert.Equal(new[] { 2, 14, 28 }, new[] { human.playedrounds, human.hits, human.points });
+		Assert.Equal(new[] { 2, 7, 13, 1 }, new[] { human.playedrounds, human.hits, human.points, human.pumps });
 		Assert.Equal(2, computer.playedrounds);
 	}
 
@@ -355,7 +357,7 @@ public class GameTests : IDisposable
 	}
 
 	[Fact]
-	public void UploadSendsTheNamedPlayersOnceAndShowsTheirPlaces()
+	public async System.Threading.Tasks.Task UploadSendsTheNamedPlayersOnceAndShowsTheirPlaces()
 	{
 		HighscoreServer server = new HighscoreServer(port);
 		try
@@ -376,7 +378,7 @@ public class GameTests : IDisposable
 			Assert.Equal(new[] { 1, 2 }, new[] { anna.highscorepos, other.highscorepos });
 			scene.Press("Upload");
 			scene.Wait(1);
-			string place = new System.Net.Http.HttpClient().GetStringAsync("http://127.0.0.1:" + port + "/hs.php?score=0&ballsperround=1").Result;
+			string place = await new System.Net.Http.HttpClient().GetStringAsync("http://127.0.0.1:" + port + "/hs.php?score=0&ballsperround=1");
 			Assert.Equal("3", place);
 			scene.Press("OK");
 			scene.Click("result_next_start");
