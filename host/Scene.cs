@@ -291,6 +291,7 @@ public class Scene
 	public string Look()
 	{
 		StringBuilder screen = new StringBuilder();
+		screen.AppendLine("screen:");
 		List<string> lamps = new List<string>(), decorations = new List<string>();
 		foreach (GameObject gameObject in GameObject.all)
 		{
