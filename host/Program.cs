@@ -1,7 +1,6 @@
 // Starts the game in this host and reads typed commands; see README.md.
 using System;
 using System.Globalization;
-using System.IO;
 using UnityEngine;
 
 public static class Program

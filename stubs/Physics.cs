@@ -185,9 +185,9 @@ namespace UnityEngine
 				}
 			}
 			int substeps = Math.Max(1, (int)Math.Ceiling(fastest / 0.1f));
+			List<BoxCollider> colliders = Colliders();
 			for (int i = 0; i < substeps; i++)
 			{
-				List<BoxCollider> colliders = Colliders();
 				foreach (Rigidbody body in moving)
 				{
 					body.transform.position = body.transform.position + body.velocity * (step / substeps);
