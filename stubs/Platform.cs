@@ -2,6 +2,7 @@
 // A plain host: the host program sets input, screen and time each frame.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -181,6 +182,11 @@ namespace UnityEngine
 			SetString(key, value.ToString());
 		}
 
+		public static void SetFloat(string key, float value)
+		{
+			SetString(key, value.ToString(CultureInfo.InvariantCulture));
+		}
+
 		public static string GetString(string key)
 		{
 			return Values().TryGetValue(key, out string value) ? value : "";
@@ -189,6 +195,11 @@ namespace UnityEngine
 		public static int GetInt(string key)
 		{
 			return int.TryParse(GetString(key), out int value) ? value : 0;
+		}
+
+		public static float GetFloat(string key)
+		{
+			return float.TryParse(GetString(key), NumberStyles.Float, CultureInfo.InvariantCulture, out float value) ? value : 0;
 		}
 	}
 

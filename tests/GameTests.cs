@@ -182,6 +182,7 @@ public class GameTests : IDisposable
 		scene.Click("board_mainmenue_highscore");
 		scene.Wait(1);
 		Assert.Equal(new[] { "Highscore (1 Ball)", "Player1" }, new[] { Text("board_highscore_headline"), Text("boardtextplayer0") });
+		Assert.Equal(14.5f, game.highscorearray[0].score);
 		scene.Click("result_next_highscore_internet");
 		scene.Wait(1);
 		Assert.Equal(new[] { "Highscore (2 Ball)", "Player1" }, new[] { Text("board_highscore_headline"), Text("boardtextplayer0") });

@@ -2810,7 +2810,7 @@ public partial class theschript : MonoBehaviour
 		for (int num = 0; num < Mathf.Min(9, array.Length); num++)
 		{
 			PlayerPrefs.SetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b", ballsperround.ToString()), "_p"), num.ToString()), "_name"), array[num].nickname);
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b", ballsperround.ToString()), "_p"), num.ToString()), "_score"), (int)array[num].score);
+			PlayerPrefs.SetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b", ballsperround.ToString()), "_p"), num.ToString()), "_score"), array[num].score);
 			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b", ballsperround.ToString()), "_p"), num.ToString()), "_hits"), array[num].hits);
 			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b", ballsperround.ToString()), "_p"), num.ToString()), "_points"), array[num].points);
 			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b", ballsperround.ToString()), "_p"), num.ToString()), "_pumps"), array[num].pumps);
@@ -2828,7 +2828,7 @@ public partial class theschript : MonoBehaviour
 			if (PlayerPrefs.GetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b1_p", i.ToString()), "_name")) != string.Empty)
 			{
 				player player = new player(PlayerPrefs.GetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b1_p", i.ToString()), "_name")));
-				player.score = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b1_p", i.ToString()), "_score"));
+				player.score = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b1_p", i.ToString()), "_score"));
 				player.hits = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b1_p", i.ToString()), "_hits"));
 				player.points = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b1_p", i.ToString()), "_points"));
 				player.pumps = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b1_p", i.ToString()), "_pumps"));
@@ -2842,7 +2842,7 @@ public partial class theschript : MonoBehaviour
 			if (PlayerPrefs.GetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b2_p", i.ToString()), "_name")) != string.Empty)
 			{
 				player player2 = new player(PlayerPrefs.GetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b2_p", i.ToString()), "_name")));
-				player2.score = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b2_p", i.ToString()), "_score"));
+				player2.score = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b2_p", i.ToString()), "_score"));
 				player2.hits = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b2_p", i.ToString()), "_hits"));
 				player2.points = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b2_p", i.ToString()), "_points"));
 				player2.pumps = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b2_p", i.ToString()), "_pumps"));
@@ -2856,7 +2856,7 @@ public partial class theschript : MonoBehaviour
 			if (PlayerPrefs.GetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b3_p", i.ToString()), "_name")) != string.Empty)
 			{
 				player player3 = new player(PlayerPrefs.GetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b3_p", i.ToString()), "_name")));
-				player3.score = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b3_p", i.ToString()), "_score"));
+				player3.score = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b3_p", i.ToString()), "_score"));
 				player3.hits = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b3_p", i.ToString()), "_hits"));
 				player3.points = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b3_p", i.ToString()), "_points"));
 				player3.pumps = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b3_p", i.ToString()), "_pumps"));
