@@ -332,6 +332,9 @@ public class GameTests : IDisposable
 		scene.Click("board_mainmenue_highscore");
 		scene.Wait(1);
 		Assert.Equal("Cleo", Text("boardtextplayer0"));
+		Rename("Dora");
+		scene = new Scene(50);
+		Assert.Equal(1, game.highscorearray[0].playedrounds);
 	}
 
 	private static int ProxyPort()

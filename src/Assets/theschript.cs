@@ -2816,7 +2816,7 @@ public partial class theschript : MonoBehaviour
 			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b", ballsperround.ToString()), "_p"), num.ToString()), "_pumps"), array[num].pumps);
 			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b", ballsperround.ToString()), "_p"), num.ToString()), "_rings"), array[num].rings);
 			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b", ballsperround.ToString()), "_p"), num.ToString()), "_kings"), array[num].kings);
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b", ballsperround.ToString()), "_p"), num.ToString()), "_playedrounds"), playrounds);
+			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("b", ballsperround.ToString()), "_p"), num.ToString()), "_playedrounds"), array[num].playedrounds);
 		}
 	}
 
