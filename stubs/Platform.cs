@@ -143,7 +143,7 @@ namespace UnityEngine
 	// Kept in a file, so that the values survive a restart.
 	public static class PlayerPrefs
 	{
-		public static string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "kegeln", "playerprefs.txt");
+		public static string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "kegeln", "playerprefs.txt");
 		private static Dictionary<string, string> values;
 		private static string loadedFrom;
 
