@@ -401,14 +401,12 @@ public class theschript : MonoBehaviour
 
 	public virtual void killallboardlines()
 	{
-		GameObject[] array = null;
-		array = GameObject.FindGameObjectsWithTag("Boardtext");
+		GameObject[] array = GameObject.FindGameObjectsWithTag("Boardtext");
 		int num = 0;
-		GameObject[] array2 = array;
-		int length = array2.Length;
+		int length = array.Length;
 		while (num < length)
 		{
-			UnityEngine.Object.Destroy(array2[num]);
+			UnityEngine.Object.Destroy(array[num]);
 			num++;
 		}
 	}
@@ -582,15 +580,11 @@ public class theschript : MonoBehaviour
 	{
 		player[] array = new player[thearray.Length + 1];
 		int num = 0;
-		int num2 = 0;
-		player[] array2 = thearray;
-		int length = array2.Length;
-		while (num2 < length)
+		int length = thearray.Length;
+		while (num < length)
 		{
-			player player = array2[num2];
-			array[num] = player;
+			array[num] = thearray[num];
 			num++;
-			num2++;
 		}
 		array[array.Length - 1] = thevalue;
 		return array;
@@ -600,15 +594,11 @@ public class theschript : MonoBehaviour
 	{
 		GameObject[] array = new GameObject[thearray.Length + 1];
 		int num = 0;
-		int num2 = 0;
-		GameObject[] array2 = thearray;
-		int length = array2.Length;
-		while (num2 < length)
+		int length = thearray.Length;
+		while (num < length)
 		{
-			GameObject gameObject = array2[num2];
-			array[num] = gameObject;
+			array[num] = thearray[num];
 			num++;
-			num2++;
 		}
 		array[array.Length - 1] = thevalue;
 		return array;
@@ -618,15 +608,11 @@ public class theschript : MonoBehaviour
 	{
 		int[] array = new int[thearray.Length + 1];
 		int num = 0;
-		int num2 = 0;
-		int[] array2 = thearray;
-		int length = array2.Length;
-		while (num2 < length)
+		int length = thearray.Length;
+		while (num < length)
 		{
-			int num3 = array2[num2];
-			array[num] = num3;
+			array[num] = thearray[num];
 			num++;
-			num2++;
 		}
 		array[array.Length - 1] = thevalue;
 		return array;
@@ -636,15 +622,11 @@ public class theschript : MonoBehaviour
 	{
 		string[] array = new string[thearray.Length + 1];
 		int num = 0;
-		int num2 = 0;
-		string[] array2 = thearray;
-		int length = array2.Length;
-		while (num2 < length)
+		int length = thearray.Length;
+		while (num < length)
 		{
-			string text = array2[num2];
-			array[num] = text;
+			array[num] = thearray[num];
 			num++;
-			num2++;
 		}
 		array[array.Length - 1] = thevalue;
 		return array;
@@ -910,7 +892,7 @@ public class theschript : MonoBehaviour
 			for (int j = 0; j < players; j++)
 			{
 				num3 = playersarrayoutput[j].points;
-				playersarrayoutput[j].iswinner = ((num3 == num) ? true : false);
+				playersarrayoutput[j].iswinner = num3 == num;
 			}
 		}
 		for (int k = 0; k < Mathf.Min(playersarrayoutput.Length, 9); k++)
@@ -1111,7 +1093,7 @@ public class theschript : MonoBehaviour
 		int num = array.Length;
 		while (i < num)
 		{
-			array[i].transform.position = (array[i].transform.position = new Vector3(array[i].transform.position.x, y, array[i].transform.position.z));
+			array[i].transform.position = new Vector3(array[i].transform.position.x, y, array[i].transform.position.z);
 			i++;
 		}
 	}
@@ -1449,13 +1431,11 @@ public class theschript : MonoBehaviour
 
 	public virtual void setDrag(float drag, float angularDrag)
 	{
-		GameObject[] array = null;
-		array = GameObject.FindGameObjectsWithTag("Kegel");
-		GameObject[] array2 = array;
+		GameObject[] array = GameObject.FindGameObjectsWithTag("Kegel");
 		int i = 0;
-		for (int num = array2.Length; i < num; i++)
+		for (int num = array.Length; i < num; i++)
 		{
-			Rigidbody rigidbody = (Rigidbody)array2[i].GetComponent("Rigidbody");
+			Rigidbody rigidbody = (Rigidbody)array[i].GetComponent("Rigidbody");
 			rigidbody.drag = drag;
 			rigidbody.angularDrag = angularDrag;
 		}
@@ -1724,8 +1704,7 @@ public class theschript : MonoBehaviour
 	public virtual void checkForMenuClicks()
 	{
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-		RaycastHit[] array = null;
-		array = Physics.RaycastAll(ray, (float)100);
+		RaycastHit[] array = Physics.RaycastAll(ray, (float)100);
 		for (int i = 0; i < array.Length; i++)
 		{
 			RaycastHit raycastHit = array[i];
@@ -2144,7 +2123,6 @@ public class theschript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float eg = (float)(-2) + 0.5f;
 		if (checkfps)
 		{
 			timeleft -= Time.deltaTime;
@@ -2196,17 +2174,14 @@ public class theschript : MonoBehaviour
 				}
 				else if (num == 2)
 				{
-					int num2 = 0;
-					mainCameraEmpty.transform.position = (mainCameraEmpty.transform.position = new Vector3((float)num2, mainCameraEmpty.transform.position.y, mainCameraEmpty.transform.position.z));
-					int num3 = -54;
-					mainCameraEmpty.transform.position = (mainCameraEmpty.transform.position = new Vector3(mainCameraEmpty.transform.position.x, mainCameraEmpty.transform.position.y, (float)num3));
+					mainCameraEmpty.transform.position = new Vector3((float)0, mainCameraEmpty.transform.position.y, mainCameraEmpty.transform.position.z);
+					mainCameraEmpty.transform.position = new Vector3(mainCameraEmpty.transform.position.x, mainCameraEmpty.transform.position.y, (float)(-54));
 					mainCamera.animation.Play("cam_audiance1");
 				}
 				else if (num == 3)
 				{
 					mainCameraEmpty.transform.position = mainCameraOriginPosition;
-					float num4 = mainCameraEmpty.transform.position.y + 1;
-					mainCameraEmpty.transform.position = (mainCameraEmpty.transform.position = new Vector3(mainCameraEmpty.transform.position.x, num4, mainCameraEmpty.transform.position.z));
+					mainCameraEmpty.transform.position = new Vector3(mainCameraEmpty.transform.position.x, mainCameraEmpty.transform.position.y + 1, mainCameraEmpty.transform.position.z);
 					mainCamera.animation.Play("cam_rinne");
 				}
 				else if (num == 4)
@@ -2254,10 +2229,8 @@ public class theschript : MonoBehaviour
 		}
 		if (ballinrunmode && gamemode == 2 && (cleanmode == 0 || cleanmode == 3) && !(objectInRun.transform.position.z >= (double)17) && !(objectInRun.transform.position.z <= (double)-32))
 		{
-			float num5 = objectInRun.transform.position.z - (float)4;
-			mainCameraEmpty.transform.position = (mainCameraEmpty.transform.position = new Vector3(mainCameraEmpty.transform.position.x, mainCameraEmpty.transform.position.y, num5));
-			float num6 = objectInRun.transform.position.y + 2;
-			mainCameraEmpty.transform.position = (mainCameraEmpty.transform.position = new Vector3(mainCameraEmpty.transform.position.x, num6, mainCameraEmpty.transform.position.z));
+			mainCameraEmpty.transform.position = new Vector3(mainCameraEmpty.transform.position.x, mainCameraEmpty.transform.position.y, objectInRun.transform.position.z - (float)4);
+			mainCameraEmpty.transform.position = new Vector3(mainCameraEmpty.transform.position.x, objectInRun.transform.position.y + 2, mainCameraEmpty.transform.position.z);
 		}
 		if (cleanmode == 1)
 		{
@@ -2265,7 +2238,7 @@ public class theschript : MonoBehaviour
 		}
 		else if (cleanmode == 2)
 		{
-			cleanModeWorker((int)eg);
+			cleanModeWorker(-1);
 		}
 		else if (cleanmode == 4)
 		{
@@ -2325,20 +2298,17 @@ public class theschript : MonoBehaviour
 					if (!(num7 <= -1.85f) && !(num7 >= 1.85f))
 					{
 						objectInRun.transform.position = new Vector3(num7, (float)1.6, (float)(-60) + num8);
-						float num9 = num7;
-						mainCameraEmpty.transform.position = (mainCameraEmpty.transform.position = new Vector3(num9, mainCameraEmpty.transform.position.y, mainCameraEmpty.transform.position.z));
+						mainCameraEmpty.transform.position = new Vector3(num7, mainCameraEmpty.transform.position.y, mainCameraEmpty.transform.position.z);
 					}
 					else if (!(num7 > -1.85f))
 					{
 						objectInRun.transform.position = new Vector3((float)-2 + 0.15f, (float)1.6, (float)(-60) + num8);
-						float num10 = (float)-2 + 0.15f;
-						mainCameraEmpty.transform.position = (mainCameraEmpty.transform.position = new Vector3(num10, mainCameraEmpty.transform.position.y, mainCameraEmpty.transform.position.z));
+						mainCameraEmpty.transform.position = new Vector3((float)-2 + 0.15f, mainCameraEmpty.transform.position.y, mainCameraEmpty.transform.position.z);
 					}
 					else if (!(num7 < 1.85f))
 					{
 						objectInRun.transform.position = new Vector3((float)2 - 0.15f, (float)1.6, (float)(-60) + num8);
-						float num11 = (float)2 - 0.15f;
-						mainCameraEmpty.transform.position = (mainCameraEmpty.transform.position = new Vector3(num11, mainCameraEmpty.transform.position.y, mainCameraEmpty.transform.position.z));
+						mainCameraEmpty.transform.position = new Vector3((float)2 - 0.15f, mainCameraEmpty.transform.position.y, mainCameraEmpty.transform.position.z);
 					}
 				}
 			}
@@ -2405,9 +2375,8 @@ public class theschript : MonoBehaviour
 	public virtual void calcResultAndAddToPlayer(bool withcalc)
 	{
 		runResult = new int[3];
-		int num2 = 0;
+		int num2 = fallenResultAll.Length * 2;
 		bool flag = false;
-		num2 = fallenResultAll.Length * 2;
 		if (wentPumpe == 1 && hitrine)
 		{
 			wentPumpe = 1;
@@ -2584,8 +2553,7 @@ public class theschript : MonoBehaviour
 		for (int num2 = array.Length; i < num2; i++)
 		{
 			GameObject gameObject = GameObject.Find(array[i].name.Substring(0, array[i].name.Length - 7));
-			RaycastHit[] array2 = null;
-			array2 = Physics.RaycastAll(gameObject.transform.position, gameObject.transform.forward, (float)30);
+			RaycastHit[] array2 = Physics.RaycastAll(gameObject.transform.position, gameObject.transform.forward, (float)30);
 			if (array2.Length > 0)
 			{
 				RaycastHit raycastHit = array2[0];
