@@ -294,7 +294,7 @@ public class theschript : MonoBehaviour
 
 	public virtual void songfadeOut()
 	{
-		if ((double)audio1Volume >= 0)
+		if (audio1Volume >= 0)
 		{
 			audio1Volume -= (float)0.002;
 			song1.volume = audio1Volume;
@@ -1014,9 +1014,9 @@ public class theschript : MonoBehaviour
 						num4++;
 					}
 					Debug.Log(RuntimeServices.op_Addition("Allposi", (object)(num5 / (float)num4)));
-					num2 = ((!((double)(num5 / (float)num4) <= (double)0)) ? UnityEngine.Random.Range(-1.85f, (float)0) : UnityEngine.Random.Range((float)0, 1.85f));
+					num2 = ((!(num5 / (float)num4 <= 0)) ? UnityEngine.Random.Range(-1.85f, (float)0) : UnityEngine.Random.Range((float)0, 1.85f));
 				}
-				if (((double)num2 < (double)0 && num3 < 0) || ((double)num2 > (double)0 && num3 > 0))
+				if ((num2 < 0 && num3 < 0) || (num2 > 0 && num3 > 0))
 				{
 					num3 *= -1;
 				}
@@ -1039,7 +1039,7 @@ public class theschript : MonoBehaviour
 		Debug.Log(RuntimeServices.op_Addition("Rundirection:", (object)rd));
 		if (!ballinrunmode)
 		{
-			rd = ((!(Screen.dpi > (double)0)) ? (rd * 0.7f) : (rd / Screen.dpi * 132));
+			rd = ((!(Screen.dpi > 0)) ? (rd * 0.7f) : (rd / Screen.dpi * 132));
 			objectInRun.rigidbody.isKinematic = false;
 			Debug.Log("run");
 			ballstatus = 3;
@@ -1058,31 +1058,31 @@ public class theschript : MonoBehaviour
 	public virtual void forceKegelPos()
 	{
 		GameObject gameObject = GameObject.Find("k6");
-		gameObject.rigidbody.MovePosition(new Vector3((float)0, (float)5.5, (float)((double)kegelstartposz - (double)kspace * 2.0)));
+		gameObject.rigidbody.MovePosition(new Vector3((float)0, (float)5.5, kegelstartposz - kspace * 2));
 		gameObject.rigidbody.rotation = Quaternion.Euler((float)(-90), (float)0, (float)0);
 		gameObject = GameObject.Find("k1");
 		gameObject.rigidbody.MovePosition(new Vector3((float)0, (float)5.5, kegelstartposz));
 		gameObject.rigidbody.rotation = Quaternion.Euler((float)(-90), (float)0, (float)0);
 		gameObject = GameObject.Find("k2");
-		gameObject.rigidbody.MovePosition(new Vector3((float)((double)(-kspace) * 2.0), (float)5.5, kegelstartposz));
+		gameObject.rigidbody.MovePosition(new Vector3(-kspace * 2, (float)5.5, kegelstartposz));
 		gameObject.rigidbody.rotation = Quaternion.Euler((float)(-90), (float)0, (float)0);
 		gameObject = GameObject.Find("k3");
-		gameObject.rigidbody.MovePosition(new Vector3((float)((double)kspace * 2.0), (float)5.5, kegelstartposz));
+		gameObject.rigidbody.MovePosition(new Vector3(kspace * 2, (float)5.5, kegelstartposz));
 		gameObject.rigidbody.rotation = Quaternion.Euler((float)(-90), (float)0, (float)0);
 		gameObject = GameObject.Find("k4");
-		gameObject.rigidbody.MovePosition(new Vector3((float)(-kspace), (float)5.5, (float)((double)kegelstartposz - (double)kspace)));
+		gameObject.rigidbody.MovePosition(new Vector3(-kspace, (float)5.5, kegelstartposz - kspace));
 		gameObject.rigidbody.rotation = Quaternion.Euler((float)(-90), (float)0, (float)0);
 		gameObject = GameObject.Find("k5");
-		gameObject.rigidbody.MovePosition(new Vector3(kspace, (float)5.5, (float)((double)kegelstartposz - (double)kspace)));
+		gameObject.rigidbody.MovePosition(new Vector3(kspace, (float)5.5, kegelstartposz - kspace));
 		gameObject.rigidbody.rotation = Quaternion.Euler((float)(-90), (float)0, (float)0);
 		gameObject = GameObject.Find("k7");
-		gameObject.rigidbody.MovePosition(new Vector3((float)(-kspace), (float)5.5, (float)((double)kegelstartposz + (double)kspace)));
+		gameObject.rigidbody.MovePosition(new Vector3(-kspace, (float)5.5, kegelstartposz + kspace));
 		gameObject.rigidbody.rotation = Quaternion.Euler((float)(-90), (float)0, (float)0);
 		gameObject = GameObject.Find("k8");
-		gameObject.rigidbody.MovePosition(new Vector3(kspace, (float)5.5, (float)((double)kegelstartposz + (double)kspace)));
+		gameObject.rigidbody.MovePosition(new Vector3(kspace, (float)5.5, kegelstartposz + kspace));
 		gameObject.rigidbody.rotation = Quaternion.Euler((float)(-90), (float)0, (float)0);
 		gameObject = GameObject.Find("k9");
-		gameObject.rigidbody.MovePosition(new Vector3((float)0, (float)5.5, (float)((double)kegelstartposz + (double)kspace * 2.0)));
+		gameObject.rigidbody.MovePosition(new Vector3((float)0, (float)5.5, kegelstartposz + kspace * 2));
 		gameObject.rigidbody.rotation = Quaternion.Euler((float)(-90), (float)0, (float)0);
 	}
 
@@ -1133,7 +1133,7 @@ public class theschript : MonoBehaviour
 			setCleanModeTime((float)4, 1);
 			ballstatus = 9;
 		}
-		if (mainTimerTime > (double)0 && !(mainTimerStart + mainTimerTime >= Time.realtimeSinceStartup) && mainTimerActive)
+		if (mainTimerTime > 0 && !(mainTimerStart + mainTimerTime >= Time.realtimeSinceStartup) && mainTimerActive)
 		{
 			mainTimerActive = false;
 			if (mainTimerFunction == 1)
@@ -1347,7 +1347,7 @@ public class theschript : MonoBehaviour
 				showInfo();
 			}
 		}
-		if (cleanModeTimerTime > (double)0 && !(cleanModeTimerStart + cleanModeTimerTime >= Time.realtimeSinceStartup) && cleanModeTimeActive)
+		if (cleanModeTimerTime > 0 && !(cleanModeTimerStart + cleanModeTimerTime >= Time.realtimeSinceStartup) && cleanModeTimeActive)
 		{
 			cleanmode = cleanModeTimerResult;
 			if (actualball == 1)
@@ -1586,7 +1586,7 @@ public class theschript : MonoBehaviour
 		for (int num = array.Length; i < num; i++)
 		{
 			array[i].transform.Translate(movement * Time.deltaTime * directiony, Space.World);
-			if (cleanmode == 1 && !(array[i].transform.position.y <= 9.9000000953674316))
+			if (cleanmode == 1 && !(array[i].transform.position.y <= 9.9f))
 			{
 				Debug.Log("!!!!!!!!!!!!!!!OBEN!!!!!!!!!!");
 				playersarr[actualplayer - 1].score += (float)actualround * (float)0.5;
@@ -2128,7 +2128,7 @@ public class theschript : MonoBehaviour
 			timeleft -= Time.deltaTime;
 			accum += Time.timeScale / Time.deltaTime;
 			frames++;
-			if (!(timeleft > (double)0))
+			if (!(timeleft > 0))
 			{
 				Debug.Log(RuntimeServices.op_Addition("FPS", (accum / (float)frames).ToString("f2")));
 				changeDetail(accum / (float)frames);
@@ -2156,7 +2156,7 @@ public class theschript : MonoBehaviour
 			if (!camerarollbackstarted)
 			{
 				int num = UnityEngine.Random.Range(1, 10);
-				if (!(GameObject.Find("ball(Clone)").transform.position.z >= (double)-58.85f))
+				if (!(GameObject.Find("ball(Clone)").transform.position.z >= -58.85f))
 				{
 					num = UnityEngine.Random.Range(1, 9);
 				}
@@ -2218,16 +2218,16 @@ public class theschript : MonoBehaviour
 					mainCamera.animation.Play("cam_idle");
 				}
 			}
-			if (!(GameObject.Find("ball(Clone)").transform.position.z <= (double)-58.85f) && mainCamera.animation.IsPlaying("cam_idle") && camerarollbackstarted)
+			if (!(GameObject.Find("ball(Clone)").transform.position.z <= -58.85f) && mainCamera.animation.IsPlaying("cam_idle") && camerarollbackstarted)
 			{
 				mainCameraEmpty.transform.position = new Vector3(GameObject.Find("ball(Clone)").transform.position.x, GameObject.Find("ball(Clone)").transform.position.y + 0.2f, GameObject.Find("ball(Clone)").transform.position.z - 2.2f);
 			}
-			else if (!(GameObject.Find("ball(Clone)").transform.position.z >= (double)-58.85f) && mainCamera.animation.IsPlaying("cam_idle") && camerarollbackstarted)
+			else if (!(GameObject.Find("ball(Clone)").transform.position.z >= -58.85f) && mainCamera.animation.IsPlaying("cam_idle") && camerarollbackstarted)
 			{
 				mainCamera.animation.CrossFade("cam_backfromrinne");
 			}
 		}
-		if (ballinrunmode && gamemode == 2 && (cleanmode == 0 || cleanmode == 3) && !(objectInRun.transform.position.z >= (double)17) && !(objectInRun.transform.position.z <= (double)-32))
+		if (ballinrunmode && gamemode == 2 && (cleanmode == 0 || cleanmode == 3) && !(objectInRun.transform.position.z >= 17) && !(objectInRun.transform.position.z <= -32))
 		{
 			mainCameraEmpty.transform.position = new Vector3(mainCameraEmpty.transform.position.x, mainCameraEmpty.transform.position.y, objectInRun.transform.position.z - (float)4);
 			mainCameraEmpty.transform.position = new Vector3(mainCameraEmpty.transform.position.x, objectInRun.transform.position.y + 2, mainCameraEmpty.transform.position.z);
@@ -2291,7 +2291,7 @@ public class theschript : MonoBehaviour
 					ballscript.firsttime = true;
 					float num7 = (Input.mousePosition.x - (float)(Screen.width / 2)) / 96;
 					float num8 = (Input.mousePosition.y - (float)(Screen.height / 4)) / 96;
-					if (!(Screen.dpi <= (double)0))
+					if (!(Screen.dpi <= 0))
 					{
 						num7 = num7 / Screen.dpi * 132;
 					}
@@ -2334,19 +2334,19 @@ public class theschript : MonoBehaviour
 				Debug.Log(RuntimeServices.op_Addition("clickendposy: ", (object)clickendposy));
 				run_speed = (float)(clickendposy - clickstartposy) / clickruntime;
 				run_direction = clickendposx - clickstartposx;
-				if (!(run_speed >= (double)0))
+				if (!(run_speed >= 0))
 				{
 					run_speed = (float)0;
 				}
-				if (!(run_speed <= (double)570))
+				if (!(run_speed <= 570))
 				{
 					run_speed = (float)570;
 				}
-				if (!(run_direction <= (double)45))
+				if (!(run_direction <= 45))
 				{
 					run_direction = (float)45;
 				}
-				if (!(run_direction >= (double)-45))
+				if (!(run_direction >= -45))
 				{
 					run_direction = (float)(-45);
 				}
@@ -2605,14 +2605,14 @@ public class theschript : MonoBehaviour
 	public virtual void createKegels()
 	{
 		createKegel((float)0, (float)2.66, kegelstartposz, "k1");
-		createKegel((float)(-kspace) * 2, (float)2.66, kegelstartposz, "k2");
+		createKegel(-kspace * 2, (float)2.66, kegelstartposz, "k2");
 		createKegel(kspace * 2, (float)2.66, kegelstartposz, "k3");
-		createKegel(-kspace, (float)2.66, (float)((double)kegelstartposz - (double)kspace), "k4");
-		createKegel(kspace, (float)2.66, (float)((double)kegelstartposz - (double)kspace), "k5");
-		createKegel((float)0, (float)2.66, (float)((double)kegelstartposz - (double)kspace * 2.0), "k6");
-		createKegel(-kspace, (float)2.66, (float)((double)kegelstartposz + (double)kspace), "k7");
-		createKegel(kspace, (float)2.66, (float)((double)kegelstartposz + (double)kspace), "k8");
-		createKegel((float)0, (float)2.66, (float)((double)kegelstartposz + (double)kspace * 2.0), "k9");
+		createKegel(-kspace, (float)2.66, kegelstartposz - kspace, "k4");
+		createKegel(kspace, (float)2.66, kegelstartposz - kspace, "k5");
+		createKegel((float)0, (float)2.66, kegelstartposz - kspace * 2, "k6");
+		createKegel(-kspace, (float)2.66, kegelstartposz + kspace, "k7");
+		createKegel(kspace, (float)2.66, kegelstartposz + kspace, "k8");
+		createKegel((float)0, (float)2.66, kegelstartposz + kspace * 2, "k9");
 		cleaners = GameObject.FindGameObjectsWithTag("cleaner");
 	}
 
