@@ -308,13 +308,13 @@ public class theschript : MonoBehaviour
 
 	public virtual void audience(int mode)
 	{
-		int num = UnityEngine.Random.Range(1, 3);
-		int num2 = UnityEngine.Random.Range(1, 4);
+		int variant = UnityEngine.Random.Range(1, 3);
+		int idlevariant = UnityEngine.Random.Range(1, 4);
 		audience1.transform.position = new Vector3((float)-4.16908, (float)0.14691, (float)-67.51965);
 		if (mode == 5)
 		{
-			audience1.animation.CrossFade(RuntimeServices.op_Addition("audiance_ani_celebrating_sitting", num.ToString()), (float)1);
-			if (num == 1)
+			audience1.animation.CrossFade(RuntimeServices.op_Addition("audiance_ani_celebrating_sitting", variant.ToString()), (float)1);
+			if (variant == 1)
 			{
 				audience2.animation.CrossFade("audiance_ani_celebrating1", (float)1);
 				audience3.animation.CrossFade("audiance_ani_celebrating2", (float)1);
@@ -327,13 +327,13 @@ public class theschript : MonoBehaviour
 		}
 		if (mode == 4)
 		{
-			audience1.animation.CrossFade(RuntimeServices.op_Addition("audiance_ani_celebrating_sitting", num.ToString()), (float)1);
-			if (num2 == 1)
+			audience1.animation.CrossFade(RuntimeServices.op_Addition("audiance_ani_celebrating_sitting", variant.ToString()), (float)1);
+			if (idlevariant == 1)
 			{
 				audience2.animation.CrossFade("audiance_ani_idle1", (float)1);
 				audience3.animation.CrossFade("audiance_ani_idle2", (float)1);
 			}
-			else if (num2 == 2)
+			else if (idlevariant == 2)
 			{
 				audience2.animation.CrossFade("audiance_ani_idle2", (float)1);
 				audience3.animation.CrossFade("audiance_ani_idle1", (float)1);
@@ -347,7 +347,7 @@ public class theschript : MonoBehaviour
 		if (mode == 3)
 		{
 			audience1.transform.position = new Vector3((float)-4.16908, (float)0.307978, (float)-67.51965);
-			if (num == 1)
+			if (variant == 1)
 			{
 				audience1.animation.CrossFade("audiance_ani_sitting_idle", (float)1);
 				audience2.animation.CrossFade("audiance_ani_angry1", (float)1);
@@ -362,7 +362,7 @@ public class theschript : MonoBehaviour
 		}
 		if (mode == 2)
 		{
-			if (num == 1)
+			if (variant == 1)
 			{
 				audience1.animation.CrossFade("audiance_ani_sitting_angry2", (float)1);
 				audience1.transform.position = new Vector3((float)-3.953917, (float)0.307978, (float)-66.57946);
@@ -381,12 +381,12 @@ public class theschript : MonoBehaviour
 		{
 			audience1.transform.position = new Vector3((float)-4.16908, (float)0.307978, (float)-67.51965);
 			audience1.animation.CrossFade("audiance_ani_sitting_idle", (float)1);
-			if (num2 == 1)
+			if (idlevariant == 1)
 			{
 				audience2.animation.CrossFade("audiance_ani_idle1", (float)1);
 				audience3.animation.CrossFade("audiance_ani_idle2", (float)1);
 			}
-			else if (num2 == 2)
+			else if (idlevariant == 2)
 			{
 				audience2.animation.CrossFade("audiance_ani_idle2", (float)1);
 				audience3.animation.CrossFade("audiance_ani_idle1", (float)1);
@@ -502,9 +502,9 @@ public class theschript : MonoBehaviour
 			{
 				fl1 = playersarr[num].points;
 				fl2 = playrounds;
-				float num2 = Mathf.Round(fl1 / fl2 * 10000) / 10000;
+				float average = Mathf.Round(fl1 / fl2 * 10000) / 10000;
 				Debug.Log(RuntimeServices.op_Addition("Score: ", (object)playersarr[num].score));
-				WWW www = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.highscores.example/hs.php?playersname=", playersarr[num].nickname), "&averageroundpoints="), num2.ToString()), "&points="), playersarr[num].points), "&hits="), playersarr[num].hits), "&pumps="), playersarr[num].pumps), "&rings="), playersarr[num].rings), "&kings="), playersarr[num].kings), "&playrounds="), playrounds), "&score="), playersarr[num].score), "&ballsperround="), ballsperround));
+				WWW www = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://www.highscores.example/hs.php?playersname=", playersarr[num].nickname), "&averageroundpoints="), average.ToString()), "&points="), playersarr[num].points), "&hits="), playersarr[num].hits), "&pumps="), playersarr[num].pumps), "&rings="), playersarr[num].rings), "&kings="), playersarr[num].kings), "&playrounds="), playrounds), "&score="), playersarr[num].score), "&ballsperround="), ballsperround));
 				yield return www;
 				if (www.error != null)
 				{
@@ -552,25 +552,25 @@ public class theschript : MonoBehaviour
 
 	public virtual void clapsound()
 	{
-		float num = Mathf.Floor(UnityEngine.Random.Range(1, 6));
-		Debug.Log(num);
-		if (num == (float)1)
+		float clap = Mathf.Floor(UnityEngine.Random.Range(1, 6));
+		Debug.Log(clap);
+		if (clap == (float)1)
 		{
 			audio29.Play();
 		}
-		if (num == (float)2)
+		if (clap == (float)2)
 		{
 			audio30.Play();
 		}
-		if (num == (float)3)
+		if (clap == (float)3)
 		{
 			audio31.Play();
 		}
-		if (num == (float)4)
+		if (clap == (float)4)
 		{
 			audio32.Play();
 		}
-		if (num == (float)5)
+		if (clap == (float)5)
 		{
 			audio33.Play();
 		}
@@ -836,8 +836,8 @@ public class theschript : MonoBehaviour
 	{
 		playersarraysort = new player[players];
 		playersarrayoutput = new player[players];
-		int num = -1;
-		int num3 = -1;
+		int maxpoints = -1;
+		int points = -1;
 		if (!onlythename)
 		{
 			result_line1_hits.active = true;
@@ -882,17 +882,17 @@ public class theschript : MonoBehaviour
 		{
 			for (int i = 0; i < players; i++)
 			{
-				num3 = playersarrayoutput[i].points;
-				if (num3 > num)
+				points = playersarrayoutput[i].points;
+				if (points > maxpoints)
 				{
-					num = num3;
+					maxpoints = points;
 				}
 			}
-			Debug.Log(num);
+			Debug.Log(maxpoints);
 			for (int j = 0; j < players; j++)
 			{
-				num3 = playersarrayoutput[j].points;
-				playersarrayoutput[j].iswinner = num3 == num;
+				points = playersarrayoutput[j].points;
+				playersarrayoutput[j].iswinner = points == maxpoints;
 			}
 		}
 		for (int k = 0; k < Mathf.Min(playersarrayoutput.Length, 9); k++)
@@ -996,40 +996,40 @@ public class theschript : MonoBehaviour
 		if (gamemode == 2)
 		{
 			createnewballs(false);
-			int num = UnityEngine.Random.Range(480, 570);
-			float num2 = UnityEngine.Random.Range(-1.85f, 1.85f);
-			int num3 = UnityEngine.Random.Range(-40, 40);
+			int speed = UnityEngine.Random.Range(480, 570);
+			float posx = UnityEngine.Random.Range(-1.85f, 1.85f);
+			int direction = UnityEngine.Random.Range(-40, 40);
 			if (playersarr[actualplayer - 1].skill == 1 || playersarr[actualplayer - 1].skill == 2)
 			{
 				if (actualball > 1)
 				{
-					int num4 = 1;
-					float num5 = (float)0;
+					int count = 1;
+					float sumx = (float)0;
 					GameObject[] array = cleanersrun;
 					int i = 0;
 					for (int num6 = array.Length; i < num6; i++)
 					{
 						GameObject gameObject = GameObject.Find(array[i].name.Substring(0, array[i].name.Length - 7));
-						num5 += gameObject.transform.position.x;
-						num4++;
+						sumx += gameObject.transform.position.x;
+						count++;
 					}
-					Debug.Log(RuntimeServices.op_Addition("Allposi", (object)(num5 / (float)num4)));
-					num2 = ((!(num5 / (float)num4 <= 0)) ? UnityEngine.Random.Range(-1.85f, (float)0) : UnityEngine.Random.Range((float)0, 1.85f));
+					Debug.Log(RuntimeServices.op_Addition("Allposi", (object)(sumx / (float)count)));
+					posx = ((!(sumx / (float)count <= 0)) ? UnityEngine.Random.Range(-1.85f, (float)0) : UnityEngine.Random.Range((float)0, 1.85f));
 				}
-				if ((num2 < 0 && num3 < 0) || (num2 > 0 && num3 > 0))
+				if ((posx < 0 && direction < 0) || (posx > 0 && direction > 0))
 				{
-					num3 *= -1;
+					direction *= -1;
 				}
 			}
 			if (playersarr[actualplayer - 1].skill == 2)
 			{
-				num2 /= (float)2;
-				num3 /= 2;
+				posx /= (float)2;
+				direction /= 2;
 			}
 			Vector3 position = objectInRun.transform.position;
-			position.x = num2;
+			position.x = posx;
 			objectInRun.transform.position = position;
-			run(num, num3);
+			run(speed, direction);
 		}
 	}
 
@@ -1374,7 +1374,7 @@ public class theschript : MonoBehaviour
 	public virtual void fillCleanersrun()
 	{
 		cleanersrun = new GameObject[0];
-		bool flag = false;
+		bool fallen = false;
 		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("cleanmode", (object)cleanmode), "   actualball:"), (object)actualball));
 		if (actualball - 1 != ballsperround && fallenResultAll.Length < 9)
 		{
@@ -1382,17 +1382,17 @@ public class theschript : MonoBehaviour
 			int i = 0;
 			for (int num = array.Length; i < num; i++)
 			{
-				flag = false;
+				fallen = false;
 				int j = 0;
 				for (int num2 = fallenResultAll.Length; j < num2; j++)
 				{
 					Debug.Log(array[i].name);
 					if (RuntimeServices.op_Addition(fallenResultAll[j], "cleaner") == array[i].name)
 					{
-						flag = true;
+						fallen = true;
 					}
 				}
-				if (!flag)
+				if (!fallen)
 				{
 					cleanersrun = arraypush(cleanersrun, array[i]);
 				}
@@ -1840,8 +1840,8 @@ public class theschript : MonoBehaviour
 						{
 							fl2 = playrounds;
 							fl1 = playersarr[j].score;
-							float num = Mathf.Round(fl1 / fl2 * 10000) / 10000;
-							playersarr[j].score = num;
+							float average = Mathf.Round(fl1 / fl2 * 10000) / 10000;
+							playersarr[j].score = average;
 							if (ballsperround == 1)
 							{
 								highscorearray = arraypush(highscorearray, playersarr[j]);
@@ -2155,65 +2155,65 @@ public class theschript : MonoBehaviour
 		{
 			if (!camerarollbackstarted)
 			{
-				int num = UnityEngine.Random.Range(1, 10);
+				int camerashot = UnityEngine.Random.Range(1, 10);
 				if (!(GameObject.Find("ball(Clone)").transform.position.z >= -58.85f))
 				{
-					num = UnityEngine.Random.Range(1, 9);
+					camerashot = UnityEngine.Random.Range(1, 9);
 				}
 				camerarollbackstarted = true;
 				if (aniprevalue > 0)
 				{
-					num = aniprevalue;
+					camerashot = aniprevalue;
 				}
 				aniprevalue = 0;
 				mainCamera.animation.Stop();
-				if (num == 1)
+				if (camerashot == 1)
 				{
 					mainCameraEmpty.transform.position = mainCameraOriginPosition;
 					mainCamera.animation.Play("cam_resultboard1");
 				}
-				else if (num == 2)
+				else if (camerashot == 2)
 				{
 					mainCameraEmpty.transform.position = new Vector3((float)0, mainCameraEmpty.transform.position.y, mainCameraEmpty.transform.position.z);
 					mainCameraEmpty.transform.position = new Vector3(mainCameraEmpty.transform.position.x, mainCameraEmpty.transform.position.y, (float)(-54));
 					mainCamera.animation.Play("cam_audiance1");
 				}
-				else if (num == 3)
+				else if (camerashot == 3)
 				{
 					mainCameraEmpty.transform.position = mainCameraOriginPosition;
 					mainCameraEmpty.transform.position = new Vector3(mainCameraEmpty.transform.position.x, mainCameraEmpty.transform.position.y + 1, mainCameraEmpty.transform.position.z);
 					mainCamera.animation.Play("cam_rinne");
 				}
-				else if (num == 4)
+				else if (camerashot == 4)
 				{
 					mainCameraEmpty.transform.position = mainCameraOriginPosition;
 					mainCamera.animation.CrossFade("cam_behindkegels");
 				}
-				else if (num == 5)
+				else if (camerashot == 5)
 				{
 					mainCameraEmpty.transform.position = mainCameraOriginPosition;
 					mainCamera.animation.Play("cam_behindkegels2");
 				}
-				else if (num == 6)
+				else if (camerashot == 6)
 				{
 					mainCameraEmpty.transform.position = mainCameraOriginPosition;
 					mainCamera.animation["cam_behindkegels3"].speed = (float)1;
 					mainCamera.animation["cam_behindkegels3"].time = (float)0;
 					mainCamera.animation.Play("cam_behindkegels3");
 				}
-				else if (num == 7)
+				else if (camerashot == 7)
 				{
 					mainCameraEmpty.transform.position = mainCameraOriginPosition;
 					mainCamera.animation["cam_behindkegels3"].speed = (float)(-1);
 					mainCamera.animation["cam_behindkegels3"].time = mainCamera.animation["cam_behindkegels3"].length;
 					mainCamera.animation.Play("cam_behindkegels3");
 				}
-				else if (num == 8)
+				else if (camerashot == 8)
 				{
 					mainCameraEmpty.transform.position = mainCameraOriginPosition;
 					mainCamera.animation.Play("cam_resultboard3");
 				}
-				else if (num == 9)
+				else if (camerashot == 9)
 				{
 					mainCamera.animation.Play("cam_idle");
 				}
@@ -2289,25 +2289,25 @@ public class theschript : MonoBehaviour
 					objectInRun.rigidbody.rotation = Quaternion.identity;
 					ballscript ballscript = (ballscript)objectInRun.GetComponent(typeof(ballscript));
 					ballscript.firsttime = true;
-					float num7 = (Input.mousePosition.x - (float)(Screen.width / 2)) / 96;
-					float num8 = (Input.mousePosition.y - (float)(Screen.height / 4)) / 96;
+					float posx = (Input.mousePosition.x - (float)(Screen.width / 2)) / 96;
+					float posz = (Input.mousePosition.y - (float)(Screen.height / 4)) / 96;
 					if (!(Screen.dpi <= 0))
 					{
-						num7 = num7 / Screen.dpi * 132;
+						posx = posx / Screen.dpi * 132;
 					}
-					if (!(num7 <= -1.85f) && !(num7 >= 1.85f))
+					if (!(posx <= -1.85f) && !(posx >= 1.85f))
 					{
-						objectInRun.transform.position = new Vector3(num7, (float)1.6, (float)(-60) + num8);
-						mainCameraEmpty.transform.position = new Vector3(num7, mainCameraEmpty.transform.position.y, mainCameraEmpty.transform.position.z);
+						objectInRun.transform.position = new Vector3(posx, (float)1.6, (float)(-60) + posz);
+						mainCameraEmpty.transform.position = new Vector3(posx, mainCameraEmpty.transform.position.y, mainCameraEmpty.transform.position.z);
 					}
-					else if (!(num7 > -1.85f))
+					else if (!(posx > -1.85f))
 					{
-						objectInRun.transform.position = new Vector3((float)-2 + 0.15f, (float)1.6, (float)(-60) + num8);
+						objectInRun.transform.position = new Vector3((float)-2 + 0.15f, (float)1.6, (float)(-60) + posz);
 						mainCameraEmpty.transform.position = new Vector3((float)-2 + 0.15f, mainCameraEmpty.transform.position.y, mainCameraEmpty.transform.position.z);
 					}
-					else if (!(num7 < 1.85f))
+					else if (!(posx < 1.85f))
 					{
-						objectInRun.transform.position = new Vector3((float)2 - 0.15f, (float)1.6, (float)(-60) + num8);
+						objectInRun.transform.position = new Vector3((float)2 - 0.15f, (float)1.6, (float)(-60) + posz);
 						mainCameraEmpty.transform.position = new Vector3((float)2 - 0.15f, mainCameraEmpty.transform.position.y, mainCameraEmpty.transform.position.z);
 					}
 				}
@@ -2375,8 +2375,8 @@ public class theschript : MonoBehaviour
 	public virtual void calcResultAndAddToPlayer(bool withcalc)
 	{
 		runResult = new int[3];
-		int num2 = fallenResultAll.Length * 2;
-		bool flag = false;
+		int points = fallenResultAll.Length * 2;
+		bool bonus = false;
 		if (wentPumpe == 1 && hitrine)
 		{
 			wentPumpe = 1;
@@ -2387,18 +2387,18 @@ public class theschript : MonoBehaviour
 		}
 		if (wentPumpe == 1)
 		{
-			num2--;
+			points--;
 		}
 		if (fallenResultAll.Length == 1 && fallenResultAll[0] == "k1")
 		{
-			num2 += 12;
+			points += 12;
 			if (withcalc)
 			{
 				audio16.Play();
 				aniprevalue = 1;
 				clapsound();
 				playersarr[actualplayer - 1].kings++;
-				flag = true;
+				bonus = true;
 			}
 		}
 		if (fallenResultAll.Length == 0)
@@ -2448,8 +2448,8 @@ public class theschript : MonoBehaviour
 			{
 				clapsound();
 				aniprevalue = 1;
-				flag = true;
-				num2 += 5;
+				bonus = true;
+				points += 5;
 				audio1.Play();
 				audience(5);
 			}
@@ -2466,28 +2466,28 @@ public class theschript : MonoBehaviour
 		}
 		if (fallenResultAll.Length == 8)
 		{
-			bool flag2 = false;
+			bool kingfallen = false;
 			for (int i = 0; i < 8; i++)
 			{
 				if (fallenResultAll[i] == "k1")
 				{
-					flag2 = true;
+					kingfallen = true;
 				}
 			}
-			if (!flag2)
+			if (!kingfallen)
 			{
-				num2 += 10;
+				points += 10;
 				if (withcalc)
 				{
 					audio34.Play();
 					clapsound();
 					aniprevalue = 1;
 					playersarr[actualplayer - 1].rings++;
-					flag = true;
+					bonus = true;
 				}
 			}
 		}
-		if (flag)
+		if (bonus)
 		{
 			scorerDisplayFallen("pingpong");
 		}
@@ -2495,13 +2495,13 @@ public class theschript : MonoBehaviour
 		{
 			scorerDisplayFallen("gowhite");
 		}
-		runResult[0] = num2;
+		runResult[0] = points;
 		runResult[1] = fallenResultAll.Length;
 		runResult[2] = wentPumpe;
 		if (withcalc)
 		{
-			playersarr[actualplayer - 1].points += num2;
-			playersarr[actualplayer - 1].score += num2;
+			playersarr[actualplayer - 1].points += points;
+			playersarr[actualplayer - 1].score += points;
 			playersarr[actualplayer - 1].hits += fallenResultAll.Length;
 		}
 		else if (wentPumpe == 1)
@@ -2547,7 +2547,7 @@ public class theschript : MonoBehaviour
 	{
 		fallenResult = new string[0];
 		Debug.Log("checkMatch");
-		int num = 0;
+		int standing = 0;
 		GameObject[] array = cleanersrun;
 		int i = 0;
 		for (int num2 = array.Length; i < num2; i++)
@@ -2560,7 +2560,7 @@ public class theschript : MonoBehaviour
 				if (raycastHit.collider.name == "checkplatform")
 				{
 					Debug.Log("Platform found");
-					num++;
+					standing++;
 				}
 				else
 				{
@@ -2577,8 +2577,8 @@ public class theschript : MonoBehaviour
 			}
 		}
 		Debug.Log(RuntimeServices.op_Addition("Fallen Result length", (object)fallenResult.Length));
-		Debug.Log(RuntimeServices.op_Addition("Not Fallen Result", num.ToString()));
-		if (num == 0)
+		Debug.Log(RuntimeServices.op_Addition("Not Fallen Result", standing.ToString()));
+		if (standing == 0)
 		{
 			calcResultAndAddToPlayer(true);
 		}
@@ -2586,8 +2586,8 @@ public class theschript : MonoBehaviour
 		{
 			calcResultAndAddToPlayer(withcalc);
 		}
-		((TextMesh)scorer.GetComponent(typeof(TextMesh))).text = (9 - num).ToString();
-		return num;
+		((TextMesh)scorer.GetComponent(typeof(TextMesh))).text = (9 - standing).ToString();
+		return standing;
 	}
 
 	public virtual void turnDistance(float distance)
@@ -2911,11 +2911,11 @@ public class theschript : MonoBehaviour
 		}
 		if (playernameinedit > -1)
 		{
-			float num = (float)200 * dpival;
-			float num2 = (float)40 * dpivaly;
-			float num3 = (float)(Screen.height - playernameinputposy) - num2 / (float)2;
-			playersarrayoutput[playernameinedit].nickname = GUI.TextField(new Rect((float)playernameinputposx, num3, num, num2), playersarrayoutput[playernameinedit].nickname, myStyle);
-			if (GUI.Button(new Rect((float)playernameinputposx + num + (float)10, num3, num / (float)2, num2), language_okay, myStyle))
+			float width = (float)200 * dpival;
+			float height = (float)40 * dpivaly;
+			float top = (float)(Screen.height - playernameinputposy) - height / (float)2;
+			playersarrayoutput[playernameinedit].nickname = GUI.TextField(new Rect((float)playernameinputposx, top, width, height), playersarrayoutput[playernameinedit].nickname, myStyle);
+			if (GUI.Button(new Rect((float)playernameinputposx + width + (float)10, top, width / (float)2, height), language_okay, myStyle))
 			{
 				((TextMesh)GameObject.Find(RuntimeServices.op_Addition("boardtextplayer", playernameinedit.ToString())).GetComponent(typeof(TextMesh))).text = playersarrayoutput[playernameinedit].nickname;
 				if (highscoremode)
@@ -2927,9 +2927,9 @@ public class theschript : MonoBehaviour
 		}
 		if (allnamesinputactive)
 		{
-			float num4 = (float)(Screen.width / 2) - (float)150 * dpival;
-			float num5 = (float)40 * dpivaly;
-			float num6 = (float)120 * dpivaly;
+			float left = (float)(Screen.width / 2) - (float)150 * dpival;
+			float height = (float)40 * dpivaly;
+			float top = (float)120 * dpivaly;
 			string text = language_status1;
 			if (highscoreuploadederror)
 			{
@@ -2943,25 +2943,25 @@ public class theschript : MonoBehaviour
 			{
 				text = language_status2;
 			}
-			GUI.Label(new Rect(num4, (float)60 * dpivaly, (float)400 * dpival, num5), text, myStyle);
+			GUI.Label(new Rect(left, (float)60 * dpivaly, (float)400 * dpival, height), text, myStyle);
 			for (int i = 0; i < players; i++)
 			{
 				if (playersarr[i].playermode == 0)
 				{
-					playersarr[i].nickname = GUI.TextField(new Rect(num4, num6, (float)300 * dpival, num5), playersarr[i].nickname, myStyle);
+					playersarr[i].nickname = GUI.TextField(new Rect(left, top, (float)300 * dpival, height), playersarr[i].nickname, myStyle);
 					if (playersarr[i].highscorepos > 0)
 					{
-						GUI.Label(new Rect(num4 + (float)310 * dpival, num6, (float)100 * dpival, num5), playersarr[i].highscorepos.ToString(), myStyle);
+						GUI.Label(new Rect(left + (float)310 * dpival, top, (float)100 * dpival, height), playersarr[i].highscorepos.ToString(), myStyle);
 					}
-					num6 += (float)50 * dpivaly;
+					top += (float)50 * dpivaly;
 				}
 			}
-			if (GUI.Button(new Rect(num4, num6, (float)145 * dpival, num5), language_highscoreupload, myStyle))
+			if (GUI.Button(new Rect(left, top, (float)145 * dpival, height), language_highscoreupload, myStyle))
 			{
 				highscoreuploading = true;
 				StartCoroutine(gui_upload());
 			}
-			if (GUI.Button(new Rect(num4 + (float)155 * dpival, num6, (float)145 * dpival, num5), language_okay, myStyle))
+			if (GUI.Button(new Rect(left + (float)155 * dpival, top, (float)145 * dpival, height), language_okay, myStyle))
 			{
 				allnamesinputactive = false;
 				highscoreuploading = false;
