@@ -421,11 +421,11 @@ public class theschript : MonoBehaviour
 		killallboardlines();
 	}
 
-	public virtual void killSkillSelector(int u)
+	public virtual void killSkillSelector(int p)
 	{
-		UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition("boardtextskill", u.ToString())));
-		UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition("boardtextskill_left", u.ToString())));
-		UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition("boardtextskill_right", u.ToString())));
+		UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition("boardtextskill", p.ToString())));
+		UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition("boardtextskill_left", p.ToString())));
+		UnityEngine.Object.Destroy(GameObject.Find(RuntimeServices.op_Addition("boardtextskill_right", p.ToString())));
 	}
 
 	public virtual void drawSkillSelector(int p)
@@ -1033,17 +1033,17 @@ public class theschript : MonoBehaviour
 		}
 	}
 
-	public virtual void run(float rs, float rd)
+	public virtual void run(float speed, float direction)
 	{
-		Debug.Log(RuntimeServices.op_Addition("Runspeed:", (object)rs));
-		Debug.Log(RuntimeServices.op_Addition("Rundirection:", (object)rd));
+		Debug.Log(RuntimeServices.op_Addition("Runspeed:", (object)speed));
+		Debug.Log(RuntimeServices.op_Addition("Rundirection:", (object)direction));
 		if (!ballinrunmode)
 		{
-			rd = ((!(Screen.dpi > 0)) ? (rd * 0.7f) : (rd / Screen.dpi * 132));
+			direction = ((!(Screen.dpi > 0)) ? (direction * 0.7f) : (direction / Screen.dpi * 132));
 			objectInRun.rigidbody.isKinematic = false;
 			Debug.Log("run");
 			ballstatus = 3;
-			objectInRun.rigidbody.velocity = transform.TransformDirection(new Vector3(rd / 50, (float)0, rs / 20));
+			objectInRun.rigidbody.velocity = transform.TransformDirection(new Vector3(direction / 50, (float)0, speed / 20));
 			ballinrunmode = true;
 			audience(1);
 			if (actualball == 1)
